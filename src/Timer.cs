@@ -1,0 +1,37 @@
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Timer : MonoBehaviour
+{
+    public TextMeshProUGUI timerText;
+    public GameObject FinishPlane;
+    public GameObject CoolDown;
+    public OpitonMenu opitonMenu;
+
+    float seconds;    
+    float minutes;
+
+    void Update()
+    {
+        // Time counts only while the finish panel is hidden, no cooldown runs and the game is not
+        // paused.
+        bool cooldownActive = CoolDown.GetComponent<CooldownScript>().isActiveCooldown;
+        if (FinishPlane.activeSelf == false && cooldownActive == false && opitonMenu.IsPaused == false)
+        {
+            seconds += Time.deltaTime;
+            GameControl.control.minutes = minutes;
+            GameControl.control.seconds = seconds;
+        }
+        // A minute rolls over at 59 s, not 60, and the leftover fraction is dropped.
+        if (seconds >= 59f)
+        {
+            minutes++;
+            seconds = 0;
+        }
+
+
+        string text = minutes + ":" + seconds.ToString("00");
+        timerText.text = text;
+    }
+}
