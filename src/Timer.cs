@@ -23,15 +23,15 @@ public class Timer : MonoBehaviour
             GameControl.control.minutes = minutes;
             GameControl.control.seconds = seconds;
         }
-        // A minute rolls over at 59 s, not 60, and the leftover fraction is dropped.
-        if (seconds >= 59f)
+        // A minute rolls over at 60 s, keeping what passed beyond them.
+        if (seconds >= 60f)
         {
             minutes++;
-            seconds = 0;
+            seconds -= 60f;
         }
 
 
-        string text = minutes + ":" + seconds.ToString("00");
+        string text = minutes + ":" + ((int)seconds).ToString("00");
         timerText.text = text;
     }
 }

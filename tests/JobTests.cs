@@ -18,4 +18,23 @@ public class JobTests : GameTest
         Assert.Equal(RigidbodyConstraints.None, Ball.constraints);
         Assert.False(Object.FindObjectsOfType<CooldownScript>().Any());
     }
+
+    [Fact]
+    public void Timer_CountsOnlyWhilePlaying_AndRollsAMinuteOverAtSixtySeconds()
+    {
+        Play(ToLevel("Easy", 1));
+        Assert.Contains("Timer: 0:00", Then("wait 2.5"));
+        Then("wait 0.5", "click OptionsButton");
+        float counted = GameControl.control.seconds;
+        Assert.True(counted > 0);
+        Assert.Contains("Timer: 0:00", Then("wait 5"));
+        Assert.Equal(counted, GameControl.control.seconds);
+        Then("click OptionsClose");
+        Engine.Run(59.6f - GameControl.control.seconds);
+        Assert.Contains("Timer: 0:59", Host.Screen());
+        Engine.Run(0.9f);
+        Assert.Contains("Timer: 1:00", Host.Screen());
+        Assert.Equal(1, GameControl.control.minutes);
+        Assert.InRange(GameControl.control.seconds, 0.4f, 0.6f);
+    }
 }
