@@ -19,7 +19,7 @@ namespace UnityEngine
             public Func<bool> ready;
         }
 
-        public const float FrameTime = 1f / 60;
+        internal const float FrameTime = 1f / 60;
         static int frame;
         static double now;
         static readonly List<Routine> routines = new List<Routine>();
@@ -41,7 +41,6 @@ namespace UnityEngine
             Time.deltaTime = FrameTime;
             HasQuit = false;
             AudioListener.volume = 1;
-            QualitySettings.level = QualitySettings.DefaultLevel;
         }
 
         /// <summary>Adds a scene to the build, in order: its name and the code that makes its objects.</summary>

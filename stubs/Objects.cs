@@ -44,8 +44,6 @@ namespace UnityEngine
         {
             return GameObject.Live().SelectMany(g => g.components.OfType<T>()).ToArray();
         }
-
-        public override string ToString() { return name; }
     }
 
     public sealed class GameObject : Object
@@ -154,7 +152,6 @@ namespace UnityEngine
         public GameObject gameObject { get; private set; }
         public Transform transform { get { return gameObject.transform; } }
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
         public bool CompareTag(string tag) { return gameObject.CompareTag(tag); }

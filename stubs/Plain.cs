@@ -76,10 +76,7 @@ namespace UnityEngine
 
     public static class QualitySettings
     {
-        internal const int DefaultLevel = 5;
-        internal static int level = DefaultLevel;
-
-        public static int GetQualityLevel() { return level; }
+        static int level;
         public static void SetQualityLevel(int index, bool applyExpensiveChanges) { level = index; }
     }
 }
