@@ -45,11 +45,11 @@ public class JobTests : GameTest
     [Fact]
     public void LevelTabs_SwapSpritesAndPanels_LightStars_AndUnlockTheNextLevel()
     {
-        File.WriteAllText(SaveFile, "{\"TytorialsSaveData\":[{\"Stars\":1}],\"EasySaveData\":[{\"Stars\":2}]," +
-            "\"MediumSaveData\":[{\"Stars\":3}],\"HardSaveData\":[{\"Stars\":0}]}");
+        File.WriteAllText(SaveFile, "{\"TytorialsSaveData\":[{\"Stars\":1}],\"EasySaveData\":[{\"Stars\":2},{\"Stars\":0}]," +
+            "\"MediumSaveData\":[{\"Stars\":3}],\"HardSaveData\":[{\"Stars\":1}]}");
         Play("click Play");
         var tabs = new[] { "Tytorial", "Easy", "Medium", "Hard" };
-        foreach (var (tab, stars) in tabs.Zip(new[] { 1, 2, 3, 0 }))
+        foreach (var (tab, stars) in tabs.Zip(new[] { 1, 2, 3, 1 }))
         {
             var screen = Then("click " + tab + "Tab");
             foreach (var other in tabs)
@@ -57,9 +57,10 @@ public class JobTests : GameTest
                 Assert.Equal(other == tab ? "TabDown" : "TabUp", Live<Image>(other + "Tab").sprite.name);
                 Assert.Equal(other == tab, GameObject.Find(other + "Panel") != null);
             }
-            Assert.Equal(stars > 0, screen.Contains("Stars of " + tab + "-1: " + stars));
-            Assert.Equal(stars > 0, screen.Contains(tab + "-2,"));
+            Assert.Contains("Stars of " + tab + "-1: " + stars, screen);
+            Assert.Contains(tab + "-2,", screen);
         }
+        Assert.DoesNotContain("Easy-3", Then("click EasyTab"));
     }
 
     [Fact]

@@ -12,7 +12,7 @@ public class RuleTests : GameTest
     [InlineData(2, 0, 3, "Successful passed!")]
     [InlineData(1, 0, 2, "Successful passed!")]
     [InlineData(0, 0, 1, "Successful passed!")]
-    [InlineData(2, 80, 2, "Successful passed!")]
+    [InlineData(2, 88, 2, "Successful passed!")]
     [InlineData(1, 95, 1, "Successful passed!")]
     [InlineData(0, 110, 0, "Please try again!")]
     public void Finish_RatesStarsByScoreAndTimeQuarters(int coins, float seconds, int stars, string verdict)
@@ -30,7 +30,7 @@ public class RuleTests : GameTest
     [Fact]
     public void Record_IsReplacedOnlyByMoreStars_OrEqualStarsAndAHigherScore()
     {
-        File.WriteAllText(SaveFile, "{\"EasySaveData\":[{\"Score\":15,\"Minutes\":5,\"Stars\":2},{\"Score\":5,\"Minutes\":5,\"Stars\":2}]}");
+        File.WriteAllText(SaveFile, "{\"EasySaveData\":[{\"Score\":10,\"Minutes\":5,\"Stars\":2},{\"Score\":5,\"Minutes\":5,\"Stars\":2}]}");
         Play(ToLevel("Easy", 1));
         Then("wait 3", "enter Coin1", "leave FinishLine");
         Assert.Equal(5f, DataSave.allLevelsSaveData.EasySaveData[0].Minutes);
