@@ -154,7 +154,6 @@ namespace UnityEngine
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-        public bool CompareTag(string tag) { return gameObject.CompareTag(tag); }
 
         internal void Attach(GameObject owner) { gameObject = owner; }
         internal Component Copy() { return (Component)MemberwiseClone(); }
