@@ -1,6 +1,5 @@
 // Stand-in for Unity's UI (UnityEngine.UI) and its events (UnityEngine.Events): values and the events
 // they raise, nothing drawn.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine.Events
