@@ -28,8 +28,9 @@ public static class Scenes
     public static void Register()
     {
         Engine.AddScene("Menu", Menu);
+        var counts = Counts();
         for (int t = 0; t < Types.Length; t++)
-            for (int n = 1; n <= Counts()[t]; n++)
+            for (int n = 1; n <= counts[t]; n++)
                 Engine.AddScene(Types[t] + "_" + n, Level);
     }
 
@@ -135,6 +136,7 @@ public static class Scenes
         tabs.Tabs = new GameObject[4];
         tabs.Planes = new GameObject[4];
         var starGroups = new GameObject[4][];
+        var counts = Counts();
         var tabClicks = new UnityAction[] { tabs.TytorialClick, tabs.EasyClick, tabs.MediumClick, tabs.HardClick };
         for (int t = 0; t < 4; t++)
         {
@@ -144,8 +146,8 @@ public static class Scenes
         for (int t = 0; t < 4; t++)
         {
             tabs.Planes[t] = Make(Types[t] + "Panel", levels);
-            starGroups[t] = new GameObject[Counts()[t]];
-            for (int n = 1; n <= Counts()[t]; n++)
+            starGroups[t] = new GameObject[counts[t]];
+            for (int n = 1; n <= counts[t]; n++)
             {
                 Button level = null;
                 level = Click(Types[t] + "-" + n, tabs.Planes[t], () => levelMenu.OpenLevelDetailsMenu(level));
@@ -275,13 +277,13 @@ public static class Scenes
         nextWalls.passWall = new List<string> { "Wood" };
 
         // The world along z: coins, checkpoints, the body changer, the wall and the finish line.
-        var coin = Make("Coin1", tag: "PickUp").At(0, 0.5f, 5);
-        coin.AddComponent<Collider>();
-        coin.AddComponent<CollectibleObjectsController>().Score = 10;
-        coin.AddComponent<Light>();
-        var coin2 = Make("Coin2", tag: "PickUp").At(0, 0.5f, 15);
-        coin2.AddComponent<Collider>();
-        coin2.AddComponent<CollectibleObjectsController>().Score = 10;
+        for (int i = 1; i <= 2; i++)
+        {
+            var coin = Make("Coin" + i, tag: "PickUp").At(0, 0.5f, 10 * i - 5);
+            coin.AddComponent<Collider>();
+            coin.AddComponent<CollectibleObjectsController>().Score = 10;
+            if (i == 1) coin.AddComponent<Light>();
+        }
         player.soundForPickUp = new AudioClip { name = "coin" };
         player.soundForCheckPoint = new AudioClip { name = "checkpoint" };
         player.CheckPoints = new List<GameObject>();
