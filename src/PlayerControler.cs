@@ -97,8 +97,8 @@ public class PlayerControler : MonoBehaviour
             if (GameControl.control.stars > 0)
             {
 
-                // This copies the bool; assigning false to it later does not change the button.
-                var unlockNextLevel = FinishPanel.gameObject.transform.Find("PlayButton").GetComponent<Button>().interactable;
+                // At a type's last level, the first clear locks the finish panel's Next level.
+                var unlockNextLevel = FinishPanel.gameObject.transform.Find("PlayButton").GetComponent<Button>();
                 switch (GameControl.control.TypeOfLevels)
                 {
                     case Assets.Scripts.Constants.TypesOfLevels.Tytorial:
@@ -110,7 +110,7 @@ public class PlayerControler : MonoBehaviour
                             {
                                 if (DataSave.allLevelsSaveData.LastPlayedTutorialLevel + 1 > Assets.Scripts.Constants.NumberOfLevelsByType.NumOfTytorialsLevels)
                                 {
-                                    unlockNextLevel = false;
+                                    unlockNextLevel.interactable = false;
                                 }
                                 else
                                 {
@@ -129,7 +129,7 @@ public class PlayerControler : MonoBehaviour
                                 if (DataSave.allLevelsSaveData.LastPlayedEasyLevel + 1 > Assets.Scripts.Constants.NumberOfLevelsByType.NumOfEasyLevels
                                     + Assets.Scripts.Constants.NumberOfLevelsByType.NumOfTytorialsLevels)
                                 {
-                                    unlockNextLevel = false;
+                                    unlockNextLevel.interactable = false;
                                 }
                                 else
                                 {
@@ -146,7 +146,7 @@ public class PlayerControler : MonoBehaviour
                                 if (DataSave.allLevelsSaveData.LastPlayedMediumLevel + 1 > Assets.Scripts.Constants.NumberOfLevelsByType.NumOfMediumLevels
                                     + Assets.Scripts.Constants.NumberOfLevelsByType.NumOfEasyLevels + Assets.Scripts.Constants.NumberOfLevelsByType.NumOfTytorialsLevels)
                                 {
-                                    unlockNextLevel = false;
+                                    unlockNextLevel.interactable = false;
                                 }
                                 else
                                 {
@@ -164,7 +164,7 @@ public class PlayerControler : MonoBehaviour
                                    + Assets.Scripts.Constants.NumberOfLevelsByType.NumOfEasyLevels
                                    + Assets.Scripts.Constants.NumberOfLevelsByType.NumOfTytorialsLevels)
                                 {
-                                    unlockNextLevel = false;
+                                    unlockNextLevel.interactable = false;
                                 }
                                 else
                                 {

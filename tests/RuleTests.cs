@@ -53,6 +53,7 @@ public class RuleTests : GameTest
         SceneManager.LoadScene("Hard_20");
         Then("wait 3", "leave FinishLine");
         Assert.Equal(67, DataSave.allLevelsSaveData.LastPlayedHardLevel);
+        Assert.False(Live<Button>("PlayButton").interactable);
     }
 
     [Theory]
