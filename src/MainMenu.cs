@@ -23,7 +23,8 @@ public class MainMenu : MonoBehaviour
     }
     public void Exit()
     {
-        Application.Quit();     
+        GoogleMobileAdsDemoScript.RequestInterstitial();
+        StartCoroutine("WaitForSec");
     }
 
     IEnumerator WaitForSec()

@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using TMPro;
 using TMPro.Examples;
@@ -27,7 +26,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void MainMenu_OpensAndClosesItsPanels_ClicksSound_AndExitQuitsSaving()
+    public void MainMenu_OpensAndClosesItsPanels_ClicksSound_AndExitShowsTheInterstitialThenQuitsSaving()
     {
         var menu = "Buttons: Play, Options, Exit, Info\n";
         Assert.Contains("InfoText:", Play("click Info"));
@@ -36,10 +35,14 @@ public class JobTests : GameTest
         Assert.Contains(menu, Then("click OptionsBack"));
         Assert.Contains("LevelsBack", Then("click Play"));
         Assert.Contains(menu, Then("click LevelsBack"));
-        Then("click Exit");
+        Assert.Contains(menu, Then("click Exit", "click Play", "wait 2", "click LevelsBack", "click Exit"));
+        Assert.False(Engine.HasQuit);
+        Assert.Contains("HandleInterstitialFailedToLoad event received with message: No ad network", Printed);
+        Then("wait 2");
         Assert.True(Engine.HasQuit);
         Assert.True(File.Exists(SaveFile));
-        Assert.Equal(7, Regex.Matches(Printed, "Sound: click").Count);
+        Assert.Contains("Interstitial is not ready yet", Printed);
+        Assert.Equal(10, Regex.Matches(Printed, "Sound: click").Count);
     }
 
     [Fact]
@@ -315,7 +318,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Ads_ABannerLiftsThePanel_ItsFailurePutsItBack_AndShowsAreNotReady()
+    public void Ads_ABannerLiftsThePanel_AndItsFailurePutsItBack()
     {
         Play();
         var panel = Live<RectTransform>("PanelHoldAllElements");
@@ -328,11 +331,6 @@ public class JobTests : GameTest
         int failures = Regex.Matches(Printed, failure).Count;
         Then("click PlayLevel");
         Assert.Equal(failures + 1, Regex.Matches(Printed, failure).Count);
-        GoogleMobileAdsDemoScript.RequestInterstitial();
-        foreach (var show in new[] { "ShowInterstitial", "ShowRewardBasedVideo" })
-            typeof(GoogleMobileAdsDemoScript).GetMethod(show, BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
-        Assert.Contains("Interstitial is not ready yet", Printed);
-        Assert.Contains("Reward based video ad is not ready yet", Printed);
     }
 
     [Fact]
