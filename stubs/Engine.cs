@@ -21,7 +21,7 @@ namespace UnityEngine
 
         internal const float FrameTime = 1f / 60;
         static int frame;
-        static double now;
+        static double now { get { return frame / 60.0; } }
         static readonly List<Routine> routines = new List<Routine>();
         static readonly List<Action> nextFrame = new List<Action>();
 
@@ -36,7 +36,6 @@ namespace UnityEngine
             nextFrame.Clear();
             SceneManager.build.Clear();
             frame = 0;
-            now = 0;
             Time.time = 0;
             Time.deltaTime = FrameTime;
             HasQuit = false;
@@ -56,7 +55,6 @@ namespace UnityEngine
         public static void Step()
         {
             frame++;
-            now = frame / 60.0;
             Time.time = (float)now;
             Time.deltaTime = FrameTime;
             var answers = nextFrame.ToList();
