@@ -19,8 +19,8 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 
     void Awake()
     {
-        // Keeps this object across scene loads, so Start and its one-time handler registration run
-        // only once.
+        // Keeps this object across scene loads. Each load of the menu scene brings one more, whose
+        // Start registers the video handlers only if no earlier one has.
         DontDestroyOnLoad(this);
     }
 
@@ -35,16 +35,19 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
         MobileAds.SetiOSAppPauseOnBackground(true);
         MobileAds.Initialize(appId);
 
-        // Get singleton reward based video ad reference.
-        rewardBasedVideo = RewardBasedVideoAd.Instance;
-        // RewardBasedVideoAd is a singleton, so handlers should only be registered once.
-        rewardBasedVideo.OnAdLoaded += HandleRewardBasedVideoLoaded;
-        rewardBasedVideo.OnAdFailedToLoad += HandleRewardBasedVideoFailedToLoad;
-        rewardBasedVideo.OnAdOpening += HandleRewardBasedVideoOpened;
-        rewardBasedVideo.OnAdStarted += HandleRewardBasedVideoStarted;
-        rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
-        rewardBasedVideo.OnAdClosed += HandleRewardBasedVideoClosed;
-        rewardBasedVideo.OnAdLeavingApplication += HandleRewardBasedVideoLeftApplication;
+        if (rewardBasedVideo == null)
+        {
+            // Get singleton reward based video ad reference.
+            rewardBasedVideo = RewardBasedVideoAd.Instance;
+            // RewardBasedVideoAd is a singleton, so handlers should only be registered once.
+            rewardBasedVideo.OnAdLoaded += HandleRewardBasedVideoLoaded;
+            rewardBasedVideo.OnAdFailedToLoad += HandleRewardBasedVideoFailedToLoad;
+            rewardBasedVideo.OnAdOpening += HandleRewardBasedVideoOpened;
+            rewardBasedVideo.OnAdStarted += HandleRewardBasedVideoStarted;
+            rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
+            rewardBasedVideo.OnAdClosed += HandleRewardBasedVideoClosed;
+            rewardBasedVideo.OnAdLeavingApplication += HandleRewardBasedVideoLeftApplication;
+        }
 
         RequestBanner();
     }

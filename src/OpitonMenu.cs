@@ -37,7 +37,7 @@ public class OpitonMenu : MonoBehaviour
         yield return new WaitForSeconds(0.1f);
 
         var currentAudio = DataSave.allLevelsSaveData.MuteVolume;
-        AudioListener.volume = currentAudio;
+        AudioListener.volume = currentAudio * DataSave.allLevelsSaveData.VolumeSlider;
         // MuteVolume is stored as 0 (muted) or 1 (unmuted); any other value leaves the toggle as
         // it is.
         if(currentAudio == 0)
@@ -90,7 +90,8 @@ public class OpitonMenu : MonoBehaviour
     public void VolumeSliderChange(float value)
     {
         DataSave.allLevelsSaveData.VolumeSlider = value;
-        AudioListener.volume = value;
+        // MuteVolume is 0 while muted, so setting the slider keeps the game silent.
+        AudioListener.volume = value * DataSave.allLevelsSaveData.MuteVolume;
     }
 
     public void CameraSliderChange(float value)

@@ -20,14 +20,14 @@ public class Timer : MonoBehaviour
         if (FinishPlane.activeSelf == false && cooldownActive == false && opitonMenu.IsPaused == false)
         {
             seconds += Time.deltaTime;
+            // A minute rolls over at 60 s, keeping what passed beyond them.
+            if (seconds >= 60f)
+            {
+                minutes++;
+                seconds -= 60f;
+            }
             GameControl.control.minutes = minutes;
             GameControl.control.seconds = seconds;
-        }
-        // A minute rolls over at 60 s, keeping what passed beyond them.
-        if (seconds >= 60f)
-        {
-            minutes++;
-            seconds -= 60f;
         }
 
 

@@ -98,6 +98,8 @@ public class JobTests : GameTest
         Then("click OptionsButton", "slide CameraSlider 6");
         Assert.Equal(6f, Live<CameraController>("Main Camera").cameraTurnSpeed);
         Assert.Equal(6f, DataSave.allLevelsSaveData.CameraSlider);
+        Then("toggle MuteAll", "click CloseLevelButton", "click CloseYes", "click Options");
+        Assert.Equal(0f, AudioListener.volume);
     }
 
     [Fact]
@@ -124,9 +126,9 @@ public class JobTests : GameTest
         Then("click OptionsClose");
         Engine.Run(59.6f - GameControl.control.seconds);
         Assert.Contains("Timer: 0:59", Host.Screen());
-        Engine.Run(0.9f);
-        Assert.Contains("Timer: 1:00", Host.Screen());
+        while (!Host.Screen().Contains("Timer: 1:00")) Engine.Step();
         Assert.Equal(1, GameControl.control.minutes);
+        Engine.Run(0.5f);
         Assert.InRange(GameControl.control.seconds, 0.4f, 0.6f);
     }
 
