@@ -21,7 +21,7 @@ namespace UnityEngine
 
         internal const float FrameTime = 1f / 60;
         static int frame;
-        static double now { get { return frame / 60.0; } }
+        internal static double now { get { return frame / 60.0; } }
         static readonly List<Routine> routines = new List<Routine>();
         static readonly List<Action> nextFrame = new List<Action>();
 
@@ -36,8 +36,6 @@ namespace UnityEngine
             nextFrame.Clear();
             SceneManager.build.Clear();
             frame = 0;
-            Time.time = 0;
-            Time.deltaTime = FrameTime;
             HasQuit = false;
             AudioListener.volume = 1;
         }
@@ -55,8 +53,6 @@ namespace UnityEngine
         public static void Step()
         {
             frame++;
-            Time.time = (float)now;
-            Time.deltaTime = FrameTime;
             var answers = nextFrame.ToList();
             nextFrame.Clear();
             answers.ForEach(a => a());
@@ -123,8 +119,8 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float deltaTime { get; internal set; } = Engine.FrameTime;
-        public static float time { get; internal set; }
+        public static float deltaTime { get { return Engine.FrameTime; } }
+        public static float time { get { return (float)Engine.now; } }
     }
 
     public static class Application
