@@ -42,25 +42,25 @@ public class SpawnNewWall : MonoBehaviour
 
         // Matches the part of a TypeOfWalls field name before '_' against WallTypeName; that
         // field's string list holds the ball types that break this wall.
-        FieldInfo[] fi = typeOfWalls.GetType().GetFields();
-        FieldInfo someFieldName = null;
-        foreach (var item in fi)
+        FieldInfo[] fields = typeOfWalls.GetType().GetFields();
+        FieldInfo wallField = null;
+        foreach (var item in fields)
         {
             if (item.Name.Split(new char[] { '_' })[0] == WallTypeName)
             {
-                someFieldName = item;
+                wallField = item;
                 break;
             }
         }
-        List<string> someList = new List<string>();
-        if (someFieldName != null)
+        List<string> ballsThatBreakWall = new List<string>();
+        if (wallField != null)
         {
-            someList = (List<string>)someFieldName.GetValue(typeOfWalls);
+            ballsThatBreakWall = (List<string>)wallField.GetValue(typeOfWalls);
         }
 
         if (player.gameObject.CompareTag("Player"))
         {
-            if (someList.Contains(typeOfBall))
+            if (ballsThatBreakWall.Contains(typeOfBall))
             {
                 if (prefabToSpawn != null && prefabToDisapier != null)
                 {
@@ -85,11 +85,11 @@ public class SpawnNewWall : MonoBehaviour
             {
                 // The destroyed-body prefab is picked by the part of its name after '_' matching
                 // the ball type.
-                var fff = prefabPlayerDesc.FirstOrDefault(x => x.name.Split(new char[] { '_' })[1] == typeOfBall);
-                if (fff != null)
+                var destroyedBody = prefabPlayerDesc.FirstOrDefault(prefab => prefab.name.Split(new char[] { '_' })[1] == typeOfBall);
+                if (destroyedBody != null)
                 {
                     player.gameObject.SetActive(false);
-                    spawnedPlayerDest = Instantiate(fff, player.transform.position, Quaternion.Euler(0, 0, 0));
+                    spawnedPlayerDest = Instantiate(destroyedBody, player.transform.position, Quaternion.Euler(0, 0, 0));
                     StartCoroutine(waitBeforeRespawn(player));
                 }
 
