@@ -1,3 +1,4 @@
+using Assets.Scripts.Constants;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -31,7 +32,7 @@ public class PlayerControler : MonoBehaviour
     public GameObject DeadPanel;
     public GameObject DeactivateButtons;
 
-    private Rigidbody rd;
+    private Rigidbody rigidBody;
     private bool disableMovement;
     private Vector3 firstPosition;
     private CameraController camController;
@@ -49,7 +50,7 @@ public class PlayerControler : MonoBehaviour
         
         // Looked up by the exact object name "Main Camera", not by tag.
         camController = GameObject.Find("Main Camera").GetComponent<CameraController>();
-        rd = GetComponent<Rigidbody>();
+        rigidBody = GetComponent<Rigidbody>();
         firstPosition = transform.position;
         if (CheckPoints.Count > 0)
         {
@@ -71,7 +72,7 @@ public class PlayerControler : MonoBehaviour
             // ball always rolls where the camera faces.
             Vector3 push = new Vector3(0f, 0, speed * Time.deltaTime);
             Vector3 direction = mainCamera.transform.TransformDirection(push);
-            rd.AddForce(direction);
+            rigidBody.AddForce(direction);
         }
 
     }
@@ -98,19 +99,19 @@ public class PlayerControler : MonoBehaviour
             {
 
                 // At a type's last level, the first clear locks the finish panel's Next level.
-                var unlockNextLevel = FinishPanel.gameObject.transform.Find("PlayButton").GetComponent<Button>();
+                var nextLevelButton = FinishPanel.gameObject.transform.Find("PlayButton").GetComponent<Button>();
                 switch (GameControl.control.TypeOfLevels)
                 {
-                    case Assets.Scripts.Constants.TypesOfLevels.Tytorial:
+                    case TypesOfLevels.Tytorial:
                         {
                             // The unlock counter moves only when this level has no saved record
                             // yet (list shorter than the level number), so replaying a cleared
                             // level unlocks nothing.
                             if (DataSave.allLevelsSaveData.TytorialsSaveData.Count < GameControl.control.levelNumber)
                             {
-                                if (DataSave.allLevelsSaveData.LastPlayedTutorialLevel + 1 > Assets.Scripts.Constants.NumberOfLevelsByType.NumOfTytorialsLevels)
+                                if (DataSave.allLevelsSaveData.LastPlayedTutorialLevel + 1 > NumberOfLevelsByType.NumOfTytorialsLevels)
                                 {
-                                    unlockNextLevel.interactable = false;
+                                    nextLevelButton.interactable = false;
                                 }
                                 else
                                 {
@@ -119,17 +120,17 @@ public class PlayerControler : MonoBehaviour
                             }
                             break;
                         }
-                    case Assets.Scripts.Constants.TypesOfLevels.Easy:
+                    case TypesOfLevels.Easy:
                         {
                             if (DataSave.allLevelsSaveData.EasySaveData.Count < GameControl.control.levelNumber)
                             {
                                 // Level counters are global across types: easy levels are numbered
                                 // after all tutorials, e.g. with 5 tutorials and 10 easy levels
                                 // the easy cap is 15.
-                                if (DataSave.allLevelsSaveData.LastPlayedEasyLevel + 1 > Assets.Scripts.Constants.NumberOfLevelsByType.NumOfEasyLevels
-                                    + Assets.Scripts.Constants.NumberOfLevelsByType.NumOfTytorialsLevels)
+                                if (DataSave.allLevelsSaveData.LastPlayedEasyLevel + 1 > NumberOfLevelsByType.NumOfEasyLevels
+                                    + NumberOfLevelsByType.NumOfTytorialsLevels)
                                 {
-                                    unlockNextLevel.interactable = false;
+                                    nextLevelButton.interactable = false;
                                 }
                                 else
                                 {
@@ -139,14 +140,14 @@ public class PlayerControler : MonoBehaviour
 
                             break;
                         }
-                    case Assets.Scripts.Constants.TypesOfLevels.Medium:
+                    case TypesOfLevels.Medium:
                         {
                             if (DataSave.allLevelsSaveData.MediumSaveData.Count < GameControl.control.levelNumber)
                             {
-                                if (DataSave.allLevelsSaveData.LastPlayedMediumLevel + 1 > Assets.Scripts.Constants.NumberOfLevelsByType.NumOfMediumLevels
-                                    + Assets.Scripts.Constants.NumberOfLevelsByType.NumOfEasyLevels + Assets.Scripts.Constants.NumberOfLevelsByType.NumOfTytorialsLevels)
+                                if (DataSave.allLevelsSaveData.LastPlayedMediumLevel + 1 > NumberOfLevelsByType.NumOfMediumLevels
+                                    + NumberOfLevelsByType.NumOfEasyLevels + NumberOfLevelsByType.NumOfTytorialsLevels)
                                 {
-                                    unlockNextLevel.interactable = false;
+                                    nextLevelButton.interactable = false;
                                 }
                                 else
                                 {
@@ -155,16 +156,16 @@ public class PlayerControler : MonoBehaviour
                             }
                             break;
                         }
-                    case Assets.Scripts.Constants.TypesOfLevels.Hard:
+                    case TypesOfLevels.Hard:
                         {
                             if (DataSave.allLevelsSaveData.HardSaveData.Count < GameControl.control.levelNumber)
                             {
-                                if (DataSave.allLevelsSaveData.LastPlayedHardLevel + 1 > Assets.Scripts.Constants.NumberOfLevelsByType.NumOfHardLevels
-                                                        + Assets.Scripts.Constants.NumberOfLevelsByType.NumOfMediumLevels
-                                   + Assets.Scripts.Constants.NumberOfLevelsByType.NumOfEasyLevels
-                                   + Assets.Scripts.Constants.NumberOfLevelsByType.NumOfTytorialsLevels)
+                                if (DataSave.allLevelsSaveData.LastPlayedHardLevel + 1 > NumberOfLevelsByType.NumOfHardLevels
+                                                        + NumberOfLevelsByType.NumOfMediumLevels
+                                   + NumberOfLevelsByType.NumOfEasyLevels
+                                   + NumberOfLevelsByType.NumOfTytorialsLevels)
                                 {
-                                    unlockNextLevel.interactable = false;
+                                    nextLevelButton.interactable = false;
                                 }
                                 else
                                 {
@@ -180,7 +181,7 @@ public class PlayerControler : MonoBehaviour
 
             // Scene names must look like "Prefix_N"; N is the 1-based index into the saved list of
             // that level type, and a name without '_' or with no number throws.
-            var nameOfLevel = int.Parse(SceneManager.GetActiveScene().name.Split(new char[] { '_' })[1]);
+            var levelNumber = int.Parse(SceneManager.GetActiveScene().name.Split(new char[] { '_' })[1]);
             LevelSaveData levelSave = new LevelSaveData()
             {
                 Score = currentScore,
@@ -189,18 +190,18 @@ public class PlayerControler : MonoBehaviour
                 Seconds = GameControl.control.seconds
             };
 
-            if (GameControl.control.TypeOfLevels == Assets.Scripts.Constants.TypesOfLevels.Tytorial)
+            if (GameControl.control.TypeOfLevels == TypesOfLevels.Tytorial)
             {
-                var TytorialsData = DataSave.allLevelsSaveData.TytorialsSaveData;
+                var tytorialsData = DataSave.allLevelsSaveData.TytorialsSaveData;
                 // An existing record is replaced only by more stars, or equal stars with a higher
                 // score.
-                if (TytorialsData.Count >= nameOfLevel)
+                if (tytorialsData.Count >= levelNumber)
                 {
-                    if (TytorialsData[nameOfLevel - 1].Stars < GameControl.control.stars ||
-                        (TytorialsData[nameOfLevel - 1].Stars <= GameControl.control.stars &&
-                        TytorialsData[nameOfLevel - 1].Score < GameControl.control.score))
+                    if (tytorialsData[levelNumber - 1].Stars < GameControl.control.stars ||
+                        (tytorialsData[levelNumber - 1].Stars <= GameControl.control.stars &&
+                        tytorialsData[levelNumber - 1].Score < GameControl.control.score))
                     {
-                        DataSave.allLevelsSaveData.TytorialsSaveData[nameOfLevel - 1] = levelSave;
+                        DataSave.allLevelsSaveData.TytorialsSaveData[levelNumber - 1] = levelSave;
                     }
                 }
                 else
@@ -211,16 +212,16 @@ public class PlayerControler : MonoBehaviour
                 }
 
             }
-            else if (GameControl.control.TypeOfLevels == Assets.Scripts.Constants.TypesOfLevels.Easy)
+            else if (GameControl.control.TypeOfLevels == TypesOfLevels.Easy)
             {
-                var EasyData = DataSave.allLevelsSaveData.EasySaveData;
-                if (EasyData.Count >= nameOfLevel)
+                var easyData = DataSave.allLevelsSaveData.EasySaveData;
+                if (easyData.Count >= levelNumber)
                 {
-                    if (EasyData[nameOfLevel - 1].Stars < GameControl.control.stars ||
-                        (EasyData[nameOfLevel - 1].Stars <= GameControl.control.stars &&
-                        EasyData[nameOfLevel - 1].Score < GameControl.control.score))
+                    if (easyData[levelNumber - 1].Stars < GameControl.control.stars ||
+                        (easyData[levelNumber - 1].Stars <= GameControl.control.stars &&
+                        easyData[levelNumber - 1].Score < GameControl.control.score))
                     {
-                        DataSave.allLevelsSaveData.EasySaveData[nameOfLevel - 1] = levelSave;
+                        DataSave.allLevelsSaveData.EasySaveData[levelNumber - 1] = levelSave;
                     }
                 }
                 else
@@ -228,16 +229,16 @@ public class PlayerControler : MonoBehaviour
                     DataSave.allLevelsSaveData.EasySaveData.Add(levelSave);
                 }
             }
-            else if (GameControl.control.TypeOfLevels == Assets.Scripts.Constants.TypesOfLevels.Medium)
+            else if (GameControl.control.TypeOfLevels == TypesOfLevels.Medium)
             {
                 var mediumData = DataSave.allLevelsSaveData.MediumSaveData;
-                if (mediumData.Count >= nameOfLevel)
+                if (mediumData.Count >= levelNumber)
                 {
-                    if (mediumData[nameOfLevel - 1].Stars < GameControl.control.stars ||
-                        (mediumData[nameOfLevel - 1].Stars <= GameControl.control.stars &&
-                        mediumData[nameOfLevel - 1].Score < GameControl.control.score))
+                    if (mediumData[levelNumber - 1].Stars < GameControl.control.stars ||
+                        (mediumData[levelNumber - 1].Stars <= GameControl.control.stars &&
+                        mediumData[levelNumber - 1].Score < GameControl.control.score))
                     {
-                        DataSave.allLevelsSaveData.MediumSaveData[nameOfLevel - 1] = levelSave;
+                        DataSave.allLevelsSaveData.MediumSaveData[levelNumber - 1] = levelSave;
                     }
                 }
                 else
@@ -245,16 +246,16 @@ public class PlayerControler : MonoBehaviour
                     DataSave.allLevelsSaveData.MediumSaveData.Add(levelSave);
                 }
             }
-            else if (GameControl.control.TypeOfLevels == Assets.Scripts.Constants.TypesOfLevels.Hard)
+            else if (GameControl.control.TypeOfLevels == TypesOfLevels.Hard)
             {
                 var hardData = DataSave.allLevelsSaveData.HardSaveData;
-                if (hardData.Count >= nameOfLevel)
+                if (hardData.Count >= levelNumber)
                 {
-                    if (hardData[nameOfLevel - 1].Stars < GameControl.control.stars ||
-                        (hardData[nameOfLevel - 1].Stars <= GameControl.control.stars &&
-                        hardData[nameOfLevel - 1].Score < GameControl.control.score))
+                    if (hardData[levelNumber - 1].Stars < GameControl.control.stars ||
+                        (hardData[levelNumber - 1].Stars <= GameControl.control.stars &&
+                        hardData[levelNumber - 1].Score < GameControl.control.score))
                     {
-                        DataSave.allLevelsSaveData.HardSaveData[nameOfLevel - 1] = levelSave;
+                        DataSave.allLevelsSaveData.HardSaveData[levelNumber - 1] = levelSave;
                     }
                 }
                 else
@@ -327,8 +328,7 @@ public class PlayerControler : MonoBehaviour
             starCalculatedByTime = 3;
         }
 
-        int chanceForStars = (starCalculatedByScore + starCalculatedByTime) / 2;
-        return chanceForStars;
+        return (starCalculatedByScore + starCalculatedByTime) / 2;
     }
     void OnTriggerEnter(Collider other)
     {
@@ -343,7 +343,7 @@ public class PlayerControler : MonoBehaviour
         }
         else if (other.gameObject.CompareTag("CheckPoint"))
         {
-            SavePlayerPositon();
+            SavePlayerPosition();
             camController.SaveCameraPosition();
             other.gameObject.SetActive(false);
             counterCheckPoints++;
@@ -374,21 +374,21 @@ public class PlayerControler : MonoBehaviour
         disableMovement = true;
         transform.position = firstPosition;
         camController.ResetTransorm();
-        LoseLive();
+        LoseLife();
         yield return new WaitForSeconds(1f);
         GetComponent<Rigidbody>().constraints &= ~RigidbodyConstraints.FreezeAll;
         disableMovement = false;
         camController.resetCam = false;
     }
 
-    private void SavePlayerPositon()
+    private void SavePlayerPosition()
     {
         firstPosition = GameObject.FindGameObjectWithTag("SaveCheckPoint").transform.position;
     }
 
 
 
-    private void LoseLive()
+    private void LoseLife()
     {
         // Empties the last still-full heart; when none is full the game-over panel is shown.
         var imageOnScene = liveImages.LastOrDefault(x => x.texture.name == "heartFill");
@@ -420,9 +420,9 @@ public class PlayerControler : MonoBehaviour
 
     private void AutoQualitySettings()
     {
-        var systemInfo = SystemInfo.systemMemorySize;
+        var systemMemorySize = SystemInfo.systemMemorySize;
         // Devices reporting under 2000 MB of memory are set to quality level 2.
-        if(systemInfo < 2000)
+        if(systemMemorySize < 2000)
              QualitySettings.SetQualityLevel(2, true);
     }
 }
