@@ -1,3 +1,4 @@
+using Assets.Scripts.Constants;
 using System;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -39,24 +40,24 @@ public class InGameMenu : MonoBehaviour
 
         // Saved bests are used only when the list for this type has an entry for this level. Level
         // 3 needs Count 3 and reads index 2.
-        if (DataSave.allLevelsSaveData.TytorialsSaveData.Count >= currentLevel && GameControl.control.TypeOfLevels == "Tytorial")
+        if (DataSave.allLevelsSaveData.TytorialsSaveData.Count >= currentLevel && GameControl.control.TypeOfLevels == TypesOfLevels.Tytorial)
         {
             bestScoreText += DataSave.allLevelsSaveData.TytorialsSaveData[currentLevel - 1].Score.ToString();
             // Seconds are truncated and padded to two digits, so 1 minute and 7.9 seconds shows
             // "1:07".
             bestTimeText += DataSave.allLevelsSaveData.TytorialsSaveData[currentLevel - 1].Minutes + ":" + ((int)DataSave.allLevelsSaveData.TytorialsSaveData[currentLevel - 1].Seconds).ToString("00");
         }
-        else if (DataSave.allLevelsSaveData.EasySaveData.Count >= currentLevel && GameControl.control.TypeOfLevels == "Easy")
+        else if (DataSave.allLevelsSaveData.EasySaveData.Count >= currentLevel && GameControl.control.TypeOfLevels == TypesOfLevels.Easy)
         {
             bestScoreText += DataSave.allLevelsSaveData.EasySaveData[currentLevel - 1].Score.ToString();
             bestTimeText += DataSave.allLevelsSaveData.EasySaveData[currentLevel - 1].Minutes + ":" + ((int)DataSave.allLevelsSaveData.EasySaveData[currentLevel - 1].Seconds).ToString("00");
         }
-        else if (DataSave.allLevelsSaveData.MediumSaveData.Count >= currentLevel && GameControl.control.TypeOfLevels == "Medium")
+        else if (DataSave.allLevelsSaveData.MediumSaveData.Count >= currentLevel && GameControl.control.TypeOfLevels == TypesOfLevels.Medium)
         {
             bestScoreText += DataSave.allLevelsSaveData.MediumSaveData[currentLevel - 1].Score.ToString();
             bestTimeText += DataSave.allLevelsSaveData.MediumSaveData[currentLevel - 1].Minutes + ":" + ((int)DataSave.allLevelsSaveData.MediumSaveData[currentLevel - 1].Seconds).ToString("00");
         }
-        else if (DataSave.allLevelsSaveData.HardSaveData.Count >= currentLevel && GameControl.control.TypeOfLevels == "Hard")
+        else if (DataSave.allLevelsSaveData.HardSaveData.Count >= currentLevel && GameControl.control.TypeOfLevels == TypesOfLevels.Hard)
         {
             bestScoreText += DataSave.allLevelsSaveData.HardSaveData[currentLevel - 1].Score.ToString();
             bestTimeText += DataSave.allLevelsSaveData.HardSaveData[currentLevel - 1].Minutes + ":" + ((int)DataSave.allLevelsSaveData.HardSaveData[currentLevel - 1].Seconds).ToString("00");
