@@ -24,7 +24,7 @@ public class CollectibleObjectsController : MonoBehaviour
         if (isHaveHalo)
         {
             // Range swings between 1.4 and 1.8; at 0.3 each rise takes about 1.33 s.
-            haloComponent.range = 1.4f + Mathf.PingPong(Time.time * PulsingSpeed, 0.39999998f);
+            haloComponent.range = 1.4f + Mathf.PingPong(Time.time * PulsingSpeed, 1.8f - 1.4f);
         }
        
     }
