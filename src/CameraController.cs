@@ -20,7 +20,7 @@ public class CameraController : MonoBehaviour
     private bool rightPressed = false;
     private bool leftPressed = false;
     private float inputValue;
-    private int dirTest = 0;
+    private int direction = 0;
 
     
 
@@ -45,7 +45,7 @@ public class CameraController : MonoBehaviour
         {
             if (rightPressed == true && leftPressed == true)
             {
-                dirTest = 0;
+                direction = 0;
             }
             
             // inputValue stays within ±0.26, so one frame turns at most 0.26 * 8 = 2.08 degrees at
@@ -88,29 +88,29 @@ public class CameraController : MonoBehaviour
     public void RightButton_Down()
     {
         rightPressed = true;
-        dirTest = 1;
+        direction = 1;
         // Added once per press, e.g. 0.016 s * 8 = 0.128.
-        inputValue += Time.deltaTime * dirTest * cameraTurnSpeed;
+        inputValue += Time.deltaTime * direction * cameraTurnSpeed;
         inputValue = Mathf.Clamp(inputValue, -0.26f, 0.26f);
     }
     public void RightButton_Up()
     {
         rightPressed = false;
-        dirTest = 0;
+        direction = 0;
         // Releasing zeroes input so turning stops at once.
         inputValue =  0;
     }
     public void LeftButton_Down()
     {
         leftPressed = true;
-        dirTest = -1;
-        inputValue += Time.deltaTime * dirTest * cameraTurnSpeed;
+        direction = -1;
+        inputValue += Time.deltaTime * direction * cameraTurnSpeed;
         inputValue = Mathf.Clamp(inputValue, -0.26f, 0.26f);
     }
     public void LeftButton_Up()
     {
         leftPressed = false;
-        dirTest = 0;
+        direction = 0;
         inputValue = 0;
     }
 }
