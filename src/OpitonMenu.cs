@@ -21,7 +21,7 @@ public class OpitonMenu : MonoBehaviour
     public GameObject RestartPanel;
 
 
-    private Vector3 velosityOfPlayer;
+    private Vector3 velocityOfPlayer;
 
     void Start()
     {
@@ -36,15 +36,15 @@ public class OpitonMenu : MonoBehaviour
     {
         yield return new WaitForSeconds(0.1f);
 
-        var currentAudio = DataSave.allLevelsSaveData.MuteVolume;
-        AudioListener.volume = currentAudio * DataSave.allLevelsSaveData.VolumeSlider;
+        var muteVolume = DataSave.allLevelsSaveData.MuteVolume;
+        AudioListener.volume = muteVolume * DataSave.allLevelsSaveData.VolumeSlider;
         // MuteVolume is stored as 0 (muted) or 1 (unmuted); any other value leaves the toggle as
         // it is.
-        if(currentAudio == 0)
+        if(muteVolume == 0)
         {
             ToggleMuteAll.GetComponent<Toggle>().isOn = true;
         }
-        else if(currentAudio == 1)
+        else if(muteVolume == 1)
         {
             ToggleMuteAll.GetComponent<Toggle>().isOn = false;
         }
@@ -169,14 +169,14 @@ public class OpitonMenu : MonoBehaviour
     {
         if (isPaused)
         {
-            velosityOfPlayer = Player.gameObject.GetComponent<Rigidbody>().velocity;
+            velocityOfPlayer = Player.gameObject.GetComponent<Rigidbody>().velocity;
             Player.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
         }
         else
         {
             // Clears only the freeze bits, leaving any other constraint flags as they are.
             Player.gameObject.GetComponent<Rigidbody>().constraints &= ~RigidbodyConstraints.FreezeAll;
-            Player.gameObject.GetComponent<Rigidbody>().velocity = velosityOfPlayer;
+            Player.gameObject.GetComponent<Rigidbody>().velocity = velocityOfPlayer;
         }
     }
 }
