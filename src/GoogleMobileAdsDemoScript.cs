@@ -15,7 +15,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 
     private float deltaTime = 0.0f;
 
-    private static RectTransform recTransorm;
+    private static RectTransform panelRectTransform;
 
     void Awake()
     {
@@ -29,7 +29,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
         string appId = "YOUR_ADMOB_APP_ID";
         // GameObject.Find returns only an active object with this exact name. Without one,
         // GetComponent throws here.
-        recTransorm = GameObject.Find("PanelHoldAllElements").GetComponent<RectTransform>();
+        panelRectTransform = GameObject.Find("PanelHoldAllElements").GetComponent<RectTransform>();
 
         // Initialize the Google Mobile Ads SDK.
         MobileAds.SetiOSAppPauseOnBackground(true);
@@ -69,14 +69,14 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
     {
         // The panel is looked up again on every call, so the offset applies to the panel of the
         // scene loaded now.
-        recTransorm = GameObject.Find("PanelHoldAllElements").GetComponent<RectTransform>();
+        panelRectTransform = GameObject.Find("PanelHoldAllElements").GetComponent<RectTransform>();
         string adUnitId = "YOUR_BANNER_AD_UNIT_ID";
 
         // Destroys the previous banner before creating a new one, so only one banner exists. The
         // panel bottom returns to 0 meanwhile.
         if (bannerView != null)
         {
-            recTransorm.offsetMin = new Vector2(recTransorm.offsetMin.x, 0);
+            panelRectTransform.offsetMin = new Vector2(panelRectTransform.offsetMin.x, 0);
             bannerView.Destroy();
         }
 
@@ -94,7 +94,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
         if (bannerView != null)
         {
             // Lifts the panel's bottom edge by 150 to leave room for the bottom banner.
-            recTransorm.offsetMin = new Vector2(recTransorm.offsetMin.x, 150);
+            panelRectTransform.offsetMin = new Vector2(panelRectTransform.offsetMin.x, 150);
         }
     }
 
@@ -171,7 +171,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
     public static void HandleAdFailedToLoad(object sender, AdFailedToLoadEventArgs args)
     {
         // A failed banner needs no room, so the panel's bottom offset goes back to 0.
-        recTransorm.offsetMin = new Vector2(recTransorm.offsetMin.x, 0);
+        panelRectTransform.offsetMin = new Vector2(panelRectTransform.offsetMin.x, 0);
         print("HandleFailedToReceiveAd event received with message: " + args.Message);
     }
 
