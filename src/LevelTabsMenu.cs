@@ -127,8 +127,8 @@ public class LevelTabsMenu : MonoBehaviour
                     // The Image components come in hierarchy order, including any on the group
                     // object itself. The group needs at least Stars of them.
                     var childrenImage = starsType[i].GetComponentsInChildren(typeof(Image));
-                    Image startImage = childrenImage[j] as Image;
-                    startImage.color = new Color(1, 1, 1, 1);
+                    Image starImage = childrenImage[j] as Image;
+                    starImage.color = new Color(1, 1, 1, 1);
                 }
             }
         }
@@ -137,22 +137,22 @@ public class LevelTabsMenu : MonoBehaviour
     /// <summary>
     /// Every tab except the selected one gets the raised sprite.
     /// </summary>
-    void ChangeTabsImageToUp(int numOfTabToEscape)
+    void ChangeTabsImageToUp(int selectedTab)
     {
         for (int i = 0; i < Tabs.Length; i++)
         {
-            if (i != numOfTabToEscape)
+            if (i != selectedTab)
             {
                 Tabs[i].gameObject.GetComponent<Image>().sprite = ImageButtonUp;
             }
         }
     }
 
-    void ChangePlane(int numOfPlaneToEscape)
+    void ChangePlane(int selectedPlane)
     {
         for (int i = 0; i < Planes.Length; i++)
         {
-            if (i != numOfPlaneToEscape)
+            if (i != selectedPlane)
             {
                 Planes[i].gameObject.SetActive(false);
             }
