@@ -9,12 +9,12 @@ public class TestAutoGenerate : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        float z = 10f;
+        float x = 10f;
         for (int i = 0; i < 10; i++)
         {
-            var newObj = new Vector3(z, 0, 0);
-            Instantiate(route, transform.position + newObj, transform.rotation);
-            z += 10f;
+            var offset = new Vector3(x, 0, 0);
+            Instantiate(route, transform.position + offset, transform.rotation);
+            x += 10f;
         }
 
     }
