@@ -31,7 +31,6 @@ public class Timer : MonoBehaviour
         }
 
 
-        string text = minutes + ":" + ((int)seconds).ToString("00");
-        timerText.text = text;
+        timerText.text = minutes + ":" + ((int)seconds).ToString("00");
     }
 }
